@@ -151,8 +151,10 @@ namespace WindowsGame1
                 mute = currentState.mutes;
             }
 
-            // Only the screens that use them are seeded. Other screens keep the GameState defaults
-            // of volume 80, not muted and hat 0.
+            // Only the screens that use them are seeded, the shop with its hat alone. Other screens
+            // keep the GameState defaults of volume 80, not muted and hat 0.
+            if (newState.GetType() == typeof(state_shop)) newState.hat = hat;
+
             if (newState.GetType() == typeof(state_Options))
             {
                 newState.volume = volume;

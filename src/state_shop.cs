@@ -58,15 +58,15 @@ namespace WindowsGame1
             worn = Content.Load<Texture2D>("worn");
 
             // Each later test overwrites the earlier one, so enabled ends as the highest tier
-            // passed: 1600 gives 2 and 2300 gives 4. The tests are strict, so a score of exactly
-            // 1100 leaves every slot locked.
-            if (score > 1100)
+            // passed: 1600 gives 2 and 2300 gives 4. The tiers start where the profile's badges do,
+            // so a score of exactly 1100 (silver) unlocks the first slot.
+            if (score >= 1100)
                 enabled = 1;
-            if (score > 1500)
+            if (score >= 1500)
                 enabled = 2;
-            if (score > 1800)
+            if (score >= 1800)
                 enabled = 3;
-            if (score > 2200)
+            if (score >= 2200)
                 enabled = 4;
         }
 

@@ -30,5 +30,38 @@ namespace WindowsGame1.Tests
                 p.WaitFor("state_Game");
             });
         }
+
+        [Fact]
+        public void ShopSetsTheHatForTheRankAndKeepsItForTheNextRun()
+        {
+            Player.Play("1100", p =>
+            {
+                p.Enter();
+                p.Click(576, 55);
+                p.WaitFor("state_shop");
+                var shop = p.State;
+
+                p.Click(110, 210);
+                Assert.Equal(1, shop.hat);
+                // The gold slot stays locked at 1100.
+                p.Click(300, 210);
+                Assert.Equal(1, shop.hat);
+                p.Click(720, 402);
+                Assert.Equal(5, shop.hat);
+                p.Click(78, 402);
+                Assert.Equal(0, shop.hat);
+                p.Click(110, 210);
+
+                // Opened again, the shop still holds the hat, and leaving it keeps it.
+                p.Click(748, 55);
+                p.WaitFor("state_Options");
+                p.Click(576, 55);
+                p.WaitFor("state_shop");
+                Assert.Equal(1, p.State.hat);
+                p.Click(397, 42);
+                p.WaitFor("state_Game");
+                Assert.Equal(1, p.State.hat);
+            });
+        }
     }
 }
