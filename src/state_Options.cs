@@ -118,7 +118,7 @@ namespace WindowsGame1
 
 
             // The hover indices here are 5 for the left button (volume down) and 6 for the right
-            // button (volume up). Render draws plus_over for 5 and minus_over for 6.
+            // button (volume up). Render draws minus_over for 5 and plus_over for 6.
             if ((mouse.X > 540 && mouse.Y > 184 && mouse.X < 571) && (mouse.Y < 218))
             {
                 if (mouse.LeftButton == ButtonState.Pressed && stamp > buttonCD)
@@ -180,8 +180,8 @@ namespace WindowsGame1
             else if (button_over == 2) spriteBatch.Draw(client_shop, new Rectangle(532, 42, 90, 27), Color.White);
             else if (button_over == 3) spriteBatch.Draw(client_profile, new Rectangle(623, 42, 90, 27), Color.White);
             else if (button_over == 4) spriteBatch.Draw(client_options, new Rectangle(714, 42, 69, 27), Color.White);
-            else if (button_over == 5) spriteBatch.Draw(plus_over, new Rectangle(540, 184, 32, 35), Color.White);
-            else if (button_over == 6) spriteBatch.Draw(minus_over, new Rectangle(660, 184, 32, 35), Color.White);
+            else if (button_over == 5) spriteBatch.Draw(minus_over, new Rectangle(540, 184, 32, 35), Color.White);
+            else if (button_over == 6) spriteBatch.Draw(plus_over, new Rectangle(660, 184, 32, 35), Color.White);
             else if (button_over == 7) spriteBatch.Draw(mute_over, new Rectangle(561, 263, 112, 45), Color.White);
 
             // The muted overlay is drawn whenever mute is on, regardless of hover.

@@ -63,5 +63,50 @@ namespace WindowsGame1.Tests
                 Assert.Equal(1, p.State.hat);
             });
         }
+
+        [Fact]
+        public void OptionsStepTheVolumeWithinItsRangeAndMuteReachesTheRun()
+        {
+            Player.Play("0", p =>
+            {
+                void Step(int x, int y)
+                {
+                    // Clicks closer than the screen's 0.2 s cooldown are ignored.
+                    Thread.Sleep(300);
+                    p.Click(x, y, 0.1);
+                }
+
+                Player.SetField(p.Game, "volume", 90);
+                p.Enter();
+                p.Click(748, 55);
+                p.WaitFor("state_Options");
+                Step(675, 200);
+                Assert.Equal(100, p.State.volume);
+                Step(675, 200);
+                Assert.Equal(100, p.State.volume);
+                Step(555, 200);
+                Assert.Equal(90, p.State.volume);
+
+                p.Click(667, 55);
+                p.WaitFor("state_Profile");
+                p.Click(236, 53);
+                p.WaitFor("state_IntroState");
+                Player.SetField(p.Game, "volume", 10);
+                p.Click(748, 55);
+                p.WaitFor("state_Options");
+                Step(555, 200);
+                Assert.Equal(0, p.State.volume);
+                Step(555, 200);
+                Assert.Equal(0, p.State.volume);
+                Step(616, 285);
+                Assert.True(p.State.mutes);
+
+                p.Click(397, 42);
+                p.WaitFor("state_Game");
+                Assert.Equal((0, true), (p.State.volume, p.State.mutes));
+                p.WaitFor("state_EndGame", 20);
+                Assert.Equal((0, true), (p.State.volume, p.State.mutes));
+            });
+        }
     }
 }
