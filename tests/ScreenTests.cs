@@ -32,6 +32,70 @@ namespace WindowsGame1.Tests
         }
 
         [Fact]
+        public void SpaceJumpsAndATowerEndsTheRunKeepingTheBestScore()
+        {
+            Player.Play("0", p =>
+            {
+                p.Enter();
+                p.Click(397, 42);
+                p.WaitFor("state_Game");
+                var run = (state_Game)p.State;
+                Vector2 Hero() => (Vector2)Player.Field(run, "rammus_position");
+
+                p.Press("space");
+                p.Until(() => Hero().Y < 285, 2, "the jump");
+                p.Until(() => Hero().Y == 285, 3, "the landing");
+
+                p.WaitFor("state_EndGame", 20);
+                Assert.True(run.SCORE > 0);
+                Assert.Equal(run.SCORE, p.Game.GameScore);
+                Assert.Equal(run.SCORE.ToString(), File.ReadAllText("config.txt"));
+
+                // Replay starts a run that does not beat the stored best.
+                File.WriteAllText("config.txt", "99999");
+                p.Click(700, 457);
+                p.WaitFor("state_Game");
+                run = (state_Game)p.State;
+                p.WaitFor("state_EndGame", 20);
+                Assert.Equal(run.SCORE, p.Game.GameScore);
+                Assert.Equal("99999", File.ReadAllText("config.txt"));
+            });
+        }
+
+        [Fact]
+        public void EndScreenShowsTheScoreAndHomeGoesToTheTitle()
+        {
+            Player.Play("0", p =>
+            {
+                p.Enter();
+                p.Click(397, 42);
+                p.WaitFor("state_EndGame", 20);
+                Assert.Equal(p.Game.GameScore, p.State.score);
+                p.Click(576, 457);
+                p.WaitFor("state_MainMenu");
+            });
+        }
+
+        [Fact]
+        public void ProfileShowsTheBestScoreWithTheBadgeOfItsBand()
+        {
+            Player.Play("0", p =>
+            {
+                p.Enter();
+                foreach (var (best, badge) in new[] { (1099, "bronze"), (1100, "silver"), (1500, "gold"), (1800, "platinum"), (2200, "diamond") })
+                {
+                    File.WriteAllText("config.txt", best.ToString());
+                    p.Click(667, 55);
+                    p.WaitFor("state_Profile");
+                    Assert.Equal(best, p.State.score);
+                    Assert.Equal(badge, ((Texture2D)Player.Field(p.State, "badge")).Name);
+                    p.Click(236, 53);
+                    p.WaitFor("state_IntroState");
+                }
+            });
+        }
+
+        [Fact]
         public void ShopSetsTheHatForTheRankAndKeepsItForTheNextRun()
         {
             Player.Play("1100", p =>
