@@ -84,7 +84,7 @@ namespace WindowsGame1
                     {
                         double vrandom1 = ra.NextDouble() * randFactor;
                         double vrandom2 = ra.NextDouble() * randFactor;
-                        float newlife = (ra.Next(0, ((int)(Lifetime * 1000.0f)))) / 10000.0f;
+                        float newlife = (ra.Next(0, ((int)(Lifetime * 1000.0f)))) / 1000.0f;
                         
                         particle.init(Position, new Vector2(velocity.X + (float)vrandom1, velocity.Y + (float)vrandom2), newlife);
                     }

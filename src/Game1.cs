@@ -98,10 +98,10 @@ namespace WindowsGame1
                         
                         int tempScore;
 
-                        tempScore = Convert.ToInt32(readstream.ReadLine());
+                        try { tempScore = Convert.ToInt32(readstream.ReadLine()); }
 
                         
-                        readstream.Close();
+                        finally { readstream.Close(); }
 
                         // Only a new best is written, so the file always keeps the highest score
                         // seen.

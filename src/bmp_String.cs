@@ -32,7 +32,7 @@ namespace WindowsGame1
                     index -= 65;
 
                     // Glyph n is read from x = n*8 in a single-row strip.
-                    spBatch.Draw(font, new Vector2(position.X + (letter *8), position.Y), new Rectangle(index *8, 0, 9, 10), Color.White, 0, Vector2.Zero, Scaling, SpriteEffects.None, 1f);
+                    spBatch.Draw(font, new Vector2(position.X + (letter *8), position.Y), new Rectangle(index *8, 0, 8, 10), Color.White, 0, Vector2.Zero, Scaling, SpriteEffects.None, 1f);
                 }
 
             }

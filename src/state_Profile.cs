@@ -42,10 +42,10 @@ namespace WindowsGame1
             
 
             // The file value replaces the score Game1 set before Enter.
-            score = Convert.ToInt32(readstream.ReadLine());
+            try { score = Convert.ToInt32(readstream.ReadLine()); }
 
 
-            readstream.Close();
+            finally { readstream.Close(); }
 
 
 

@@ -45,8 +45,8 @@ namespace WindowsGame1
             // missing file throws, and a blank or non-numeric first line makes Convert.ToInt32
             // throw or yield zero.
             System.IO.StreamReader sr = new System.IO.StreamReader("config.txt");
-            score = Convert.ToInt32(sr.ReadLine());
-            sr.Close();
+            try { score = Convert.ToInt32(sr.ReadLine()); }
+            finally { sr.Close(); }
             
             req_silver = Content.Load<Texture2D>("silver_req");
             req_gold = Content.Load<Texture2D>("gold_req");
