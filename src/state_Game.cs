@@ -26,9 +26,9 @@ namespace WindowsGame1
         const int JUMP_HEIGHT = 400;
 
         /// <summary>
-        /// Y must start at 285 to match the ground snap further down.
+        /// Y must start at GROUND_LEVEL to match the ground snap further down.
         /// </summary>
-        Vector2 rammus_position = new Vector2(200, 285);
+        Vector2 rammus_position = new Vector2(200, GROUND_LEVEL);
 
         
 
@@ -266,7 +266,7 @@ namespace WindowsGame1
 
                 // The fall speeds up as jmpFactor refills toward JUMP_HEIGHT, which mirrors the
                 // rise.
-                if (rammus_position.Y < 285)
+                if (rammus_position.Y < GROUND_LEVEL)
                 {
                     rammus_position.Y += ((speed/50) * jmpFactor) / JUMP_HEIGHT;
                 }
@@ -274,8 +274,8 @@ namespace WindowsGame1
                 {
                     isJumping = false;
                     jmpFactor = JUMP_HEIGHT;
-                    // Snapping to 285 absorbs any overshoot from the last fall step.
-                    rammus_position.Y = 285;
+                    // Snapping to GROUND_LEVEL absorbs any overshoot from the last fall step.
+                    rammus_position.Y = GROUND_LEVEL;
                     isGrounded = true;
                     particleSystem.emit();
                 }
