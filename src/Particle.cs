@@ -68,10 +68,9 @@ namespace WindowsGame1
                 alpha = (((lifetime - fage) / lifetime) * 255.0f);
                 if (alpha < 0) alpha = 0;
 
-                byte buffer = (byte)alpha;
                 alpha = 1;
 
-                color.A = (byte)255;
+                color.A = 255;
                 
             }
 
