@@ -208,7 +208,7 @@ namespace WindowsGame1
                 {
                     num -= '0';
                     spBatch.Draw(font, new Vector2(position.X + i * 17 * Scaling, position.Y),
-                        new Rectangle(num * 17, 0, 17, 20), Color.White, 0, Vector2.Zero, Scaling, new SpriteEffects(), 0);
+                        new Rectangle(num * 17, 0, 17, 20), Color.White, 0, Vector2.Zero, Scaling, SpriteEffects.None, 0);
                 }
             }
 
